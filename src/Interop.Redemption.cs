@@ -329,4 +329,32 @@ namespace Redemption
         [DispId(0x6004000d)]
         void MarkSaved();
     }
+
+    [ComImport, TypeLibType(((short) 0x1040)), Guid("0F24ACBD-073F-4604-BF66-5A249B5A2303")]
+    public interface _ISafeItem
+    {
+    }
+
+    [ComImport, TypeLibType(((short) 0x1040)), Guid("CC30CD9A-AA25-4DA4-BF9D-CB6D3FFAC92A")]
+    public interface _IBaseItem
+    {
+    }
+
+    /// <summary>
+    /// What ISafeItems hands out; a caller casts it to the item interface it expects.
+    /// </summary>
+    [ComImport, TypeLibType(((short) 0x1040)), Guid("EC9CB72A-07AA-4CD1-9703-444246F99789")]
+    public interface MessageItem
+    {
+    }
+
+    [ComImport, TypeLibType(((short) 0x1040)), Guid("F83F143A-E7EC-4835-8247-6BE26CFD7E56")]
+    public interface SafeRecipient : ISafeRecipient
+    {
+    }
+
+    [ComImport, TypeLibType(((short) 0x1040)), Guid("C6DC859A-5897-4FE8-9E50-FD5CE9039E94")]
+    public interface SafeRibbonControl : ISafeRibbonControl
+    {
+    }
 }

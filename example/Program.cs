@@ -1,0 +1,30 @@
+// Uses the library as a caller would: through the interfaces, with the stand-in's classes only where objects are made.
+using System;
+using System.IO;
+using Redemption;
+using Stubs;
+
+var dir = Directory.CreateTempSubdirectory().FullName;
+var note = Path.Combine(dir, "note.txt");
+File.WriteAllText(note, "Quarterly numbers are in.");
+
+ISafeItems items = new StubItems();
+var mail = (ISafeMailItem)items.Add("IPM.Note");
+var task = (ISafeTaskItem)items.Add("IPM.Task");
+mail.Import(note);
+mail.CopyTo(task);
+var copy = Path.Combine(dir, "copy.txt");
+task.SaveAs(copy);
+Console.WriteLine($"saved copy: {File.ReadAllText(copy)}");
+task.Commit();
+task.MarkSaved();
+mail.Send();
+
+string Name(object o) => o == mail ? "mail" : "task";
+Console.Write("forward:");
+for (var o = items.GetFirst(); o != null; o = items.GetNext()) Console.Write($" {Name(o)}");
+Console.Write("\nbackward:");
+for (var o = items.GetLast(); o != null; o = items.GetPrevious()) Console.Write($" {Name(o)}");
+const string PS_PUBLIC_STRINGS = "00020329-0000-0000-C000-000000000046";
+Console.WriteLine($"\ntag: 0x{mail.GetIDsFromNames(PS_PUBLIC_STRINGS, "Project"):X8}, again from the task: 0x{task.GetIDsFromNames(PS_PUBLIC_STRINGS, "Project"):X8}");
+Directory.Delete(dir, true);
