@@ -27,4 +27,24 @@ Console.Write("\nbackward:");
 for (var o = items.GetLast(); o != null; o = items.GetPrevious()) Console.Write($" {Name(o)}");
 const string PS_PUBLIC_STRINGS = "00020329-0000-0000-C000-000000000046";
 Console.WriteLine($"\ntag: 0x{mail.GetIDsFromNames(PS_PUBLIC_STRINGS, "Project"):X8}, again from the task: 0x{task.GetIDsFromNames(PS_PUBLIC_STRINGS, "Project"):X8}");
+
+ISafeMAPIFolder folder = new StubFolder();
+folder.SetMAPIOBJECT(items);
+Console.WriteLine($"tag from the folder: 0x{folder.GetIDsFromNames(PS_PUBLIC_STRINGS, "Project"):X8}");
+
+var monday = new DateTime(2027, 1, 4);
+ISafeRecipients recipients = new StubRecipients(new[]
+{
+    new AddressEntry("Ann Lee", "ann@example.com", (monday.AddHours(9), monday.AddHours(11), 2), (monday.AddHours(14), monday.AddHours(15), 1)),
+});
+var ann = recipients.Add("ann lee");
+var nobody = recipients.Add("Nobody Known");
+var bob = recipients.AddEx("Bob Roe", "bob@example.com");
+Console.WriteLine($"ann resolves: {ann.Resolve()}, nobody resolves: {nobody.Resolve()}, all resolve: {recipients.ResolveAll()}");
+recipients.Item(2).Delete();
+Console.Write("after deleting the second:");
+foreach (SafeRecipient r in recipients) Console.Write(r == ann ? " ann" : r == bob ? " bob" : " nobody");
+Console.WriteLine($", all resolve: {recipients.ResolveAll()}");
+Console.WriteLine($"ann, hourly:   {ann.FreeBusy(monday, 60)}");
+Console.WriteLine($"ann, complete: {ann.FreeBusy(monday, 60, true)}");
 Directory.Delete(dir, true);

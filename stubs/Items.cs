@@ -66,6 +66,10 @@ public class StubItem : MessageItem, ISafeMailItem, ISafeJournalItem, ISafeMeeti
         }
     }
 
+    /// <summary>An optional VARIANT's value, or otherwise where the caller left it out.</summary>
+    internal static T Given<T>(object value, T otherwise) =>
+        value == System.Type.Missing ? otherwise : (T)Convert.ChangeType(value, typeof(T))!;
+
     public int GetIDsFromNames(string GUID, object ID) => Tag(GUID, ID);
 
     public void Send()
@@ -83,7 +87,7 @@ public class StubItem : MessageItem, ISafeMailItem, ISafeJournalItem, ISafeMeeti
     public void SaveAs(string Path, object Type)
     {
         File.WriteAllText(Path, Body);
-        Format = Type == System.Type.Missing ? 3 : Convert.ToInt32(Type);
+        Format = Given(Type, 3);
     }
 
     public void CopyTo(object Item) => ((StubItem)Item).Body = Body;
