@@ -47,4 +47,20 @@ foreach (SafeRecipient r in recipients) Console.Write(r == ann ? " ann" : r == b
 Console.WriteLine($", all resolve: {recipients.ResolveAll()}");
 Console.WriteLine($"ann, hourly:   {ann.FreeBusy(monday, 60)}");
 Console.WriteLine($"ann, complete: {ann.FreeBusy(monday, 60, true)}");
+
+var sink = new Sink();
+var sent = (StubItem)mail;
+sent.ForwardAsAttachment += sink.ForwardAsAttachment;
+sent.NewMeeting += sink.NewMeeting;
+Console.WriteLine($"forward gave: {sent.Forward()?.Body ?? "nothing"}; meeting request gave: {sent.MeetingRequest()?.Body ?? "nothing"}");
+var count = 0;
+for (var o = items.GetFirst(); o != null; o = items.GetNext()) count++;
+Console.WriteLine($"items now: {count}");
 Directory.Delete(dir, true);
+
+/// <summary>Cancels forwards and lets meeting requests through.</summary>
+class Sink : ISafeMailItemEvents
+{
+    public void ForwardAsAttachment(object Forward, ref bool Cancel) => Cancel = true;
+    public void NewMeeting(object Item, ref bool Cancel) => Console.WriteLine("meeting request let through");
+}

@@ -48,6 +48,9 @@ public class StubItem : MessageItem, ISafeMailItem, ISafeJournalItem, ISafeMeeti
     public bool Saved { get; private set; }
     public bool Sent { get; private set; }
 
+    public event ISafeMailItemEvents_ForwardAsAttachmentEventHandler? ForwardAsAttachment;
+    public event ISafeMailItemEvents_NewMeetingEventHandler? NewMeeting;
+
     internal StubItem(StubItems parent, object type)
     {
         this.parent = parent;
@@ -99,4 +102,25 @@ public class StubItem : MessageItem, ISafeMailItem, ISafeJournalItem, ISafeMeeti
     }
 
     public void MarkSaved() => Saved = true;
+
+    /// <summary>Forwards the item as an attachment, as a person does in the mail program.</summary>
+    public StubItem? Forward() => Raise((StubItem item, ref bool cancel) => ForwardAsAttachment?.Invoke(item, ref cancel));
+
+    /// <summary>Makes a meeting request from the item, as a person does in the mail program.</summary>
+    public StubItem? MeetingRequest() => Raise((StubItem item, ref bool cancel) => NewMeeting?.Invoke(item, ref cancel));
+
+    delegate void Event(StubItem item, ref bool cancel);
+
+    /// <summary>Adds a new item with this body and raises the event; a handler's Cancel removes it again.</summary>
+    StubItem? Raise(Event raise)
+    {
+        var item = (StubItem)parent.Add(Type);
+        item.Body = Body;
+        var cancel = false;
+        raise(item, ref cancel);
+        if (!cancel)
+            return item;
+        parent.List.Remove(item);
+        return null;
+    }
 }
