@@ -56,6 +56,14 @@ Console.WriteLine($"forward gave: {sent.Forward()?.Body ?? "nothing"}; meeting r
 var count = 0;
 for (var o = items.GetFirst(); o != null; o = items.GetNext()) count++;
 Console.WriteLine($"items now: {count}");
+
+ISafeRibbonControls controls = new StubRibbonControls(
+    new StubRibbonControl("Archive", () => Console.WriteLine("archive ran")),
+    new StubRibbonControl("Flag", () => Console.WriteLine("flag ran")));
+controls.Item("archive").Execute();
+controls.Item(2).Execute();
+foreach (ISafeRibbonControl c in controls)
+    Console.WriteLine($"control {c.Name}, default member: {typeof(ISafeRibbonControl).InvokeMember("", System.Reflection.BindingFlags.GetProperty, null, c, null)}");
 Directory.Delete(dir, true);
 
 /// <summary>Cancels forwards and lets meeting requests through.</summary>

@@ -284,6 +284,8 @@ namespace Redemption
     {
         [DispId(0x60020002)]
         void Execute();
+        [DispId(0)]
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 
     [ComImport, Guid("F6D5D72F-7DB5-4128-809E-AC71C451A0FD"), TypeLibType(((short) 0x1040))]
