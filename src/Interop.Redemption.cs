@@ -10,10 +10,7 @@
 namespace Redemption
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Security;
-    using System.Runtime.InteropServices.ComTypes;
     using System.Collections;
     using System.Reflection;
 
