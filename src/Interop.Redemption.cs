@@ -19,7 +19,7 @@ namespace Redemption
     /// only an int. _Item has DispId 0 and is the DefaultMember, which makes it the default value
     /// for late-bound callers; C# gains no indexer from it.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("D80AC53D-E102-4A55-A265-529A626515E5"), DefaultMember("_Item")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("D80AC53D-E102-4A55-A265-529A626515E5"), DefaultMember("_Item")]
     public interface ISafeItems
     {
         /// <summary>
@@ -55,7 +55,7 @@ namespace Redemption
         MessageItem _Item([In, MarshalAs(UnmanagedType.Struct)] object Index);
     }
 
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("E3EC74BB-5522-462D-A00F-2728C53FCA04")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("E3EC74BB-5522-462D-A00F-2728C53FCA04")]
     public interface ISafeJournalItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -81,7 +81,7 @@ namespace Redemption
         void MarkSaved();
     }
 
-    [ComImport, Guid("31CE2164-4D5C-4508-BCA7-B10E11D08E6B"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("31CE2164-4D5C-4508-BCA7-B10E11D08E6B"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafeMAPIFolder : _IBaseItem
     {
         [DispId(0xbadbad)]
@@ -99,7 +99,7 @@ namespace Redemption
     /// reordering a member shifts the later slots and routes calls to the wrong method. The same
     /// holds for each interface here except the dispatch-only event interface.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("0A95BE2D-1543-46BE-AD6D-18653034BF87")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("0A95BE2D-1543-46BE-AD6D-18653034BF87")]
     public interface ISafeMailItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -123,10 +123,11 @@ namespace Redemption
     }
 
     /// <summary>
-    /// InterfaceType 2 makes this a dispatch-only interface, so calls arrive by DispId and member
-    /// order does not matter. A sink implements it to receive ForwardAsAttachment and NewMeeting.
+    /// InterfaceIsIDispatch makes this a dispatch-only interface, so calls arrive by DispId and
+    /// member order does not matter. A sink implements it to receive ForwardAsAttachment and
+    /// NewMeeting.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1000)), InterfaceType(((short) 2)), Guid("2E99C8F6-3A35-44A8-996E-9652B546DCE1")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("2E99C8F6-3A35-44A8-996E-9652B546DCE1")]
     public interface ISafeMailItemEvents
     {
         /// <summary>
@@ -156,7 +157,7 @@ namespace Redemption
     /// Same members and DispIds as ISafeMailItem, so late-bound code that calls Send or Commit by
     /// DispId works on either.
     /// </summary>
-    [ComImport, Guid("F7919641-3978-4668-8388-7310329C800E"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("F7919641-3978-4668-8388-7310329C800E"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafeMeetingItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -178,7 +179,7 @@ namespace Redemption
     /// <summary>
     /// Shares the seven item members and their DispIds with the other item interfaces.
     /// </summary>
-    [ComImport, Guid("6A5D680A-8F9F-4752-A056-2C0273F60B4E"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("6A5D680A-8F9F-4752-A056-2C0273F60B4E"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafePostItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -197,7 +198,7 @@ namespace Redemption
         void MarkSaved();
     }
 
-    [ComImport, Guid("5C61669E-F0CE-4126-B365-316588E6228F"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("5C61669E-F0CE-4126-B365-316588E6228F"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafeRecipient
     {
         [DispId(110)]
@@ -217,7 +218,7 @@ namespace Redemption
         string FreeBusy([In] DateTime Start, [In] int MinPerChar, [In, MarshalAs(UnmanagedType.Struct), Optional] object CompleteFormat);
     }
 
-    [ComImport, Guid("CACB61E0-AEEA-404D-88E1-7F3BCA8B8726"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("CACB61E0-AEEA-404D-88E1-7F3BCA8B8726"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafeRecipients : IEnumerable
     {
         [DispId(0x6f)]
@@ -253,7 +254,7 @@ namespace Redemption
     /// <summary>
     /// Shares the seven item members and their DispIds with ISafeMailItem.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("03C3860D-86B7-4F36-924C-3B1AD93B4C79")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("03C3860D-86B7-4F36-924C-3B1AD93B4C79")]
     public interface ISafeReportItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -276,7 +277,7 @@ namespace Redemption
     /// DefaultMember names Name, so late-bound callers that read the object's default value are
     /// directed to that member.
     /// </summary>
-    [ComImport, DefaultMember("Name"), TypeLibType(((short) 0x1040)), Guid("2AB7CA26-6714-414A-97BC-8313FFF2FD1A")]
+    [ComImport, DefaultMember("Name"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("2AB7CA26-6714-414A-97BC-8313FFF2FD1A")]
     public interface ISafeRibbonControl
     {
         [DispId(0x60020002)]
@@ -285,7 +286,7 @@ namespace Redemption
         string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 
-    [ComImport, Guid("F6D5D72F-7DB5-4128-809E-AC71C451A0FD"), TypeLibType(((short) 0x1040))]
+    [ComImport, Guid("F6D5D72F-7DB5-4128-809E-AC71C451A0FD"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ISafeRibbonControls : IEnumerable
     {
         /// <summary>
@@ -306,7 +307,7 @@ namespace Redemption
     /// <summary>
     /// Shares the seven item members and their DispIds with the other item interfaces.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("F961CE9D-AE2B-4CFB-887C-3A055FF685C9")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("F961CE9D-AE2B-4CFB-887C-3A055FF685C9")]
     public interface ISafeTaskItem : _ISafeItem
     {
         [DispId(0xbadbad)]
@@ -329,12 +330,12 @@ namespace Redemption
         void MarkSaved();
     }
 
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("0F24ACBD-073F-4604-BF66-5A249B5A2303")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("0F24ACBD-073F-4604-BF66-5A249B5A2303")]
     public interface _ISafeItem
     {
     }
 
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("CC30CD9A-AA25-4DA4-BF9D-CB6D3FFAC92A")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("CC30CD9A-AA25-4DA4-BF9D-CB6D3FFAC92A")]
     public interface _IBaseItem
     {
     }
@@ -342,17 +343,17 @@ namespace Redemption
     /// <summary>
     /// What ISafeItems hands out; a caller casts it to the item interface it expects.
     /// </summary>
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("EC9CB72A-07AA-4CD1-9703-444246F99789")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("EC9CB72A-07AA-4CD1-9703-444246F99789")]
     public interface MessageItem
     {
     }
 
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("F83F143A-E7EC-4835-8247-6BE26CFD7E56")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("F83F143A-E7EC-4835-8247-6BE26CFD7E56")]
     public interface SafeRecipient : ISafeRecipient
     {
     }
 
-    [ComImport, TypeLibType(((short) 0x1040)), Guid("C6DC859A-5897-4FE8-9E50-FD5CE9039E94")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("C6DC859A-5897-4FE8-9E50-FD5CE9039E94")]
     public interface SafeRibbonControl : ISafeRibbonControl
     {
     }
